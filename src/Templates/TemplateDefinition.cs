@@ -5,6 +5,7 @@ using System;
 using System.IO;
 using System.Text;
 using MinoTia.Archetypes.Model;
+using MinoTia.DocumentManagement.Module.Forms;
 
 namespace MinoTia.Templates
 {
@@ -13,7 +14,7 @@ namespace MinoTia.Templates
     /// does not.
     /// </summary>
     [XmlRoot("ClinicalTemplate")]
-    public class TemplateDefinition
+    public class TemplateDefinition : ITemplate
     {
         #region Fields
 

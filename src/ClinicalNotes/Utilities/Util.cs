@@ -98,7 +98,24 @@ namespace MinoTia.ClinicalNotes.Utilities
             return assembly;
         }
 
+        /// <summary>
+        /// Resolves the type with Type.GetType, else from the first assembly loaded through
+        /// GetAssembly that holds it; null when none does.
+        /// </summary>
         public static Type GetType(string typeName) {
+            Type type = Type.GetType(typeName);
+            if (type != null)
+            {
+                return type;
+            }
+            foreach (Assembly assembly in Assemblies.Values)
+            {
+                type = assembly.GetType(typeName);
+                if (type != null)
+                {
+                    return type;
+                }
+            }
             return null;
         }
 
