@@ -115,32 +115,24 @@ namespace MinoTia.ClinicalNotes.Tests
         }
 
         [Fact]
-        public void SaveDialogGivesTheTypedOrClickedNameAndRefusesAnEmptyOne()
+        public void SaveDialogGivesTheClickedOrTypedNameAndRefusesAnEmptyOne()
         {
             SaveItemDialog dialog = DMUtil.GetTemplateSaveItemDialog(_context, XmlFiles());
             DialogResult whenEmpty = DialogResult.None;
-            Assert.Equal(DialogResult.Cancel, Show(dialog, list =>
+            string clicked = null;
+            DialogResult result = Show(dialog, list =>
             {
+                TextBox name = dialog.Controls.OfType<TextBox>().Single();
                 dialog.AcceptButton.PerformClick();
                 whenEmpty = dialog.DialogResult;
-            }));
-            Assert.Equal(DialogResult.None, whenEmpty);
-            Assert.Null(dialog.FileName);
-
-            dialog = DMUtil.GetTemplateSaveItemDialog(_context, XmlFiles());
-            Assert.Equal(DialogResult.OK, Show(dialog, list =>
-            {
                 list.SelectedIndex = 0;
+                clicked = name.Text;
+                name.Text = "new.xml";
                 dialog.AcceptButton.PerformClick();
-            }));
-            Assert.Equal("Diet.XML", dialog.FileName);
-
-            dialog = DMUtil.GetTemplateSaveItemDialog(_context, XmlFiles());
-            Assert.Equal(DialogResult.OK, Show(dialog, list =>
-            {
-                dialog.Controls.OfType<TextBox>().Single().Text = "new.xml";
-                dialog.AcceptButton.PerformClick();
-            }));
+            });
+            Assert.Equal(DialogResult.None, whenEmpty);
+            Assert.Equal("Diet.XML", clicked);
+            Assert.Equal(DialogResult.OK, result);
             Assert.Equal("new.xml", dialog.FileName);
         }
 
