@@ -55,7 +55,17 @@ namespace MinoTia.DocumentManagement.Module.Forms.Dialogs
             get { return (IFile)_fileList.SelectedItem; }
         }
 
-        protected Button AddButton(string text)
+        /// <summary>
+        /// Adds the button that Enter presses, left of the others.
+        /// </summary>
+        protected void AddAcceptButton(string text, EventHandler click)
+        {
+            Button button = AddButton(text);
+            button.Click += click;
+            AcceptButton = button;
+        }
+
+        private Button AddButton(string text)
         {
             Button button = new Button();
             button.Text = text;

@@ -14,9 +14,7 @@ namespace MinoTia.DocumentManagement.Module.Forms.Dialogs
         public OpenItemDialog(DMContext context)
             : base(context)
         {
-            Button open = AddButton("Open");
-            open.Click += new EventHandler(Open_Click);
-            AcceptButton = open;
+            AddAcceptButton("Open", new EventHandler(Open_Click));
         }
 
         public IFile SelectedFile

@@ -21,9 +21,7 @@ namespace MinoTia.DocumentManagement.Module.Forms.Dialogs
             Controls.SetChildIndex(_nameBox, 1);
             FileList.SelectedIndexChanged += new EventHandler(FileList_SelectedIndexChanged);
 
-            Button save = AddButton("Save");
-            save.Click += new EventHandler(Save_Click);
-            AcceptButton = save;
+            AddAcceptButton("Save", new EventHandler(Save_Click));
         }
 
         public string FileName
