@@ -109,7 +109,8 @@ namespace MinoTia.Templates
 
         /// <summary>
         /// Throws if no definition is set. An empty definition leaves Archetype unchanged.
-        /// Archetype is built from a file path, so the text is first written to a temp file.
+        /// Archetype is built from a file path, so the text is first written to a temp file, which
+        /// is deleted once it is read.
         /// </summary>
         public void ParseArchetype()
         {
@@ -129,7 +130,14 @@ namespace MinoTia.Templates
                 writer.Write(definition);
                 writer.Close();
 
-                Archetype = new Archetype(path);
+                try
+                {
+                    Archetype = new Archetype(path);
+                }
+                finally
+                {
+                    File.Delete(path);
+                }
             }
         }
         #endregion
