@@ -17,6 +17,8 @@ namespace MinoTia.ClinicalNotes.Tests
 {
     public class DMUtilTests
     {
+        private static readonly string Root = System.Configuration.ConfigurationManager.AppSettings["DocumentManagement.RootDir"];
+
         private DMContext _context = new DMContext();
 
         /// <summary>
@@ -25,15 +27,14 @@ namespace MinoTia.ClinicalNotes.Tests
         /// </summary>
         public DMUtilTests()
         {
-            string root = System.Configuration.ConfigurationManager.AppSettings["DocumentManagement.RootDir"];
-            if (Directory.Exists(root))
+            if (Directory.Exists(Root))
             {
-                Directory.Delete(root, true);
+                Directory.Delete(Root, true);
             }
-            Write(root, "TEMPLATES/TEMPLATE/vitals.xml", "vitals");
-            Write(root, "TEMPLATES/TEMPLATE/Diet.XML", "diet");
-            Write(root, "TEMPLATES/TEMPLATE/readme.txt", "text");
-            Write(root, "PATIENT/p1/note.xml", "note");
+            Write(Root, "TEMPLATES/TEMPLATE/vitals.xml", "vitals");
+            Write(Root, "TEMPLATES/TEMPLATE/Diet.XML", "diet");
+            Write(Root, "TEMPLATES/TEMPLATE/readme.txt", "text");
+            Write(Root, "PATIENT/p1/note.xml", "note");
         }
 
         private static void Write(string root, string path, string text)
@@ -179,7 +180,7 @@ namespace MinoTia.ClinicalNotes.Tests
             List<IFile> files = DMUtil.GetAdlFiles(_context, true);
             Assert.Equal(new[] { "Diet.XML", "readme.txt", "vitals.xml" }, files.Select(f => f.Name));
 
-            Write(System.Configuration.ConfigurationManager.AppSettings["DocumentManagement.RootDir"], "TEMPLATES/TEMPLATE/new.xml", "new");
+            Write(Root, "TEMPLATES/TEMPLATE/new.xml", "new");
             Assert.Same(files, DMUtil.GetAdlFiles(_context, false));
             Assert.Equal(4, DMUtil.GetAdlFiles(_context, true).Count);
         }
