@@ -77,10 +77,8 @@ namespace MinoTia.ClinicalNotes.Utilities
             // covers that case. Otherwise the first matching designer builds the template.
             string designerId = GetDesignerId(context, fileName);
             Guard.IsNullOrEmpty(designerId, "No descriptor defined for fileName [" + fileName + "]");
-            {
-                IFormDesigner formDesigner = EditorManager.Instance.GetFormDesigner(designerId);
-                return formDesigner.CreateTemplate(data, fileName);
-            }
+            IFormDesigner formDesigner = EditorManager.Instance.GetFormDesigner(designerId);
+            return formDesigner.CreateTemplate(data, fileName);
         }
 
         /// <summary>
