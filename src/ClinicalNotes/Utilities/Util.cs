@@ -167,7 +167,7 @@ namespace MinoTia.ClinicalNotes.Utilities
             string strPath = ConfigurationManager.AppSettings[appConfigElement];
             if (strPath == null || strPath.Length == 0)
                 throw new Exception("The " + missingComponent + " is missing from the configuration file!");
-            return ConfigurationManager.AppSettings[appConfigElement];
+            return strPath;
         }
 
         public static string ApplicationName
