@@ -31,15 +31,15 @@ namespace MinoTia.ClinicalNotes.Tests
             {
                 Directory.Delete(Root, true);
             }
-            Write(Root, "TEMPLATES/TEMPLATE/vitals.xml", "vitals");
-            Write(Root, "TEMPLATES/TEMPLATE/Diet.XML", "diet");
-            Write(Root, "TEMPLATES/TEMPLATE/readme.txt", "text");
-            Write(Root, "PATIENT/p1/note.xml", "note");
+            Write("TEMPLATES/TEMPLATE/vitals.xml", "vitals");
+            Write("TEMPLATES/TEMPLATE/Diet.XML", "diet");
+            Write("TEMPLATES/TEMPLATE/readme.txt", "text");
+            Write("PATIENT/p1/note.xml", "note");
         }
 
-        private static void Write(string root, string path, string text)
+        private static void Write(string path, string text)
         {
-            string file = Path.Combine(root, path);
+            string file = Path.Combine(Root, path);
             Directory.CreateDirectory(Path.GetDirectoryName(file));
             File.WriteAllText(file, text);
         }
@@ -180,7 +180,7 @@ namespace MinoTia.ClinicalNotes.Tests
             List<IFile> files = DMUtil.GetAdlFiles(_context, true);
             Assert.Equal(new[] { "Diet.XML", "readme.txt", "vitals.xml" }, files.Select(f => f.Name));
 
-            Write(Root, "TEMPLATES/TEMPLATE/new.xml", "new");
+            Write("TEMPLATES/TEMPLATE/new.xml", "new");
             Assert.Same(files, DMUtil.GetAdlFiles(_context, false));
             Assert.Equal(4, DMUtil.GetAdlFiles(_context, true).Count);
         }
